@@ -83,6 +83,7 @@ public class shot : MonoBehaviour
                 GameObject.FindGameObjectWithTag("Master").GetComponent<spawnposition>().audioClipe.SetActive(false);
                 // The failure screen is delayed 3 seconds.
                 Invoke("LevelFailedinvoke", 3f);
+                CancelInvoke("KillME");
                 Handheld.Vibrate();
 
             }

@@ -84,15 +84,16 @@ public class Component : Object
 public class MonoBehaviour : Component
 {
     static float now;
-    static List<(float time, Action run)> due = new();
-    public void Invoke(string method, float delay) => due.Add((now + delay, () => Call(method)));
+    static List<(float time, MonoBehaviour owner, string method)> due = new();
+    public void Invoke(string method, float delay) => due.Add((now + delay, this, method));
+    public void CancelInvoke(string method) => due.RemoveAll(c => c.owner == this && c.method == method);
     public static void Pass(float seconds)
     {
         now += seconds;
         foreach (var call in due.Where(c => c.time <= now).ToList())
         {
             due.Remove(call);
-            call.run();
+            if (call.owner.gameObject) call.owner.Call(call.method);
         }
     }
 }

@@ -4,17 +4,6 @@ using Xunit;
 public class ShotTests
 {
     [Fact]
-    public void ShotFliesAndIsGoneAfterFiveSeconds()
-    {
-        var fired = Program.Fire(null);
-        Assert.True(fired.GetComponent<Rigidbody>().velocity.z > 0);
-        MonoBehaviour.Pass(4);
-        Assert.True(fired);
-        MonoBehaviour.Pass(1);
-        Assert.False(fired);
-    }
-
-    [Fact]
     public void GameScoresAndEndsOnRed()
     {
         var master = Program.Master();
@@ -27,21 +16,23 @@ public class ShotTests
             Assert.False(Program.Fire(pyramid));
             Assert.Equal(color, material.color);
         }
-        Assert.True(pyramid);
-        Assert.Equal(4, PlayerPrefs.GetInt("CurrentScore"));
         var output = new StringWriter();
         Console.SetOut(output);
-        Program.Fire(pyramid);
-        Assert.Equal(1, PlayerPrefs.GetInt("GameOver"));
+        var fired = Program.Fire(null);
+        Assert.True(fired.GetComponent<Rigidbody>().velocity.z > 0);
+        MonoBehaviour.Pass(4);
+        fired.SendMessage("OnTriggerEnter", pyramid.GetComponent<Collider>());
         Assert.Equal(Color.black, material.color);
-        Assert.True(master.FadeOutpanel.activeSelf && !master.audioClipe.activeSelf);
+        Assert.True(pyramid && master.FadeOutpanel.activeSelf && !master.audioClipe.activeSelf);
+        var late = Program.Fire(cube = Program.Block("Cube"));
+        Assert.True(cube);
+        Assert.Equal(4, PlayerPrefs.GetInt("CurrentScore"));
         MonoBehaviour.Pass(2);
         Assert.False(master.LevelFailed.activeSelf);
         MonoBehaviour.Pass(1);
         Assert.True(master.LevelFailed.activeSelf && !master.LevelCompelet.activeSelf);
         Assert.Contains("Video ad shown", output.ToString());
-        Program.Fire(cube = Program.Block("Cube"));
-        Assert.True(cube);
-        Assert.Equal(4, PlayerPrefs.GetInt("CurrentScore"));
+        MonoBehaviour.Pass(2);
+        Assert.False(late);
     }
 }
