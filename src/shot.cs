@@ -74,9 +74,8 @@ public class shot : MonoBehaviour
             {
                 PlayerPrefs.SetInt("GameOver", 1);
                 audioSource.PlayOneShot(GameOvr, 0.7f);
-                Vector3 reflection = Vector3.zero;
                 Vector3 fVelocity = transform.TransformDirection(Vector3.forward);
-                reflection = Vector3.Reflect(fVelocity, col.transform.position);
+                Vector3 reflection = Vector3.Reflect(fVelocity, col.transform.position);
                 rb.velocity = reflection * 0.2f;
                 col.gameObject.GetComponent<Renderer>().material.color = Color.black;
                 GameObject.FindGameObjectWithTag("Master").GetComponent<spawnposition>().FadeOutpanel.SetActive(true);

@@ -10,7 +10,6 @@ public class RequireComponent : Attribute
 
 public record struct Vector3(float x, float y, float z)
 {
-    public static Vector3 zero => default;
     public static Vector3 forward => new(0, 0, 1);
     public static Vector3 operator *(Vector3 v, float f) => new(v.x * f, v.y * f, v.z * f);
     public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
